@@ -1,0 +1,7 @@
+namespace GTime
+{
+    public static class TimeEvents
+    {
+        public delegate void TimeChanged(GameTime newTime);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Logic
+{
+    public abstract class ActivatorMbExecutor : MonoBehaviour
+    {
+        public abstract void Activate();
+    }
+}
