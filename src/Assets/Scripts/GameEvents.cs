@@ -1,7 +1,7 @@
 using GTime;
 using UnityEngine;
 
-public static class Events
+namespace Events
 {
     public delegate void PlayerEndMove(Vector3 newPosition);
     public delegate void TimeChanged(GameTime newTime);
