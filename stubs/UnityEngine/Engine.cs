@@ -58,11 +58,16 @@ namespace UnityEngine
 
     public static class Random
     {
-        private static readonly System.Random Generator = new System.Random();
+        private static System.Random _generator = new System.Random();
+
+        public static void InitState(int seed)
+        {
+            _generator = new System.Random(seed);
+        }
 
         public static int Range(int minInclusive, int maxExclusive)
         {
-            return Generator.Next(minInclusive, maxExclusive);
+            return _generator.Next(minInclusive, maxExclusive);
         }
     }
 

@@ -180,14 +180,18 @@ namespace UnityEngine
             Call("OnEnable");
         }
 
-        internal void Tick(string method)
+        internal void Begin()
         {
             if (!_started)
             {
                 _started = true;
                 Call("Start");
             }
+        }
 
+        internal void Tick(string method)
+        {
+            Begin();
             Call(method);
         }
 

@@ -41,6 +41,11 @@ namespace UnityEngine.SceneManagement
         {
             Time.deltaTime = deltaTime;
             Time.fixedTime += deltaTime;
+            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
+            {
+                behaviour.Begin();
+            }
+
             foreach (var method in new[] { "FixedUpdate", "Update" })
             {
                 foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
