@@ -1,8 +1,13 @@
+using System.Collections.Generic;
 using DebugUtils;
 using GTime;
 using Logic;
 using Logic.Activators;
+using Logic.Activators.ChestArea;
+using Logic.Activators.Cottage;
 using Logic.Activators.Crossroads;
+using Logic.Activators.Forest;
+using Logic.Activators.Lake;
 using Logic.Activators.MainHub;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -14,6 +19,11 @@ public static class Scenes
     {
         SceneManager.Register("MainMenu", MainMenuScene);
         SceneManager.Register("MainScene", MainScene);
+        SceneManager.Register("Forest", Forest);
+        SceneManager.Register("ForestFinished", ForestFinished);
+        SceneManager.Register("Lake", Lake);
+        SceneManager.Register("ChestArea", ChestArea);
+        SceneManager.Register("Cottage", Cottage);
     }
 
     private static void MainMenuScene()
@@ -42,14 +52,79 @@ public static class Scenes
         clock.AddComponent<Clock>();
         Make("ClockMarker", 0, 2, clock).AddComponent<FloatingMarker>();
         var door = Button("Door", 0, -6);
-        var doorway = door.AddComponent<ChangeLevelActivator>();
-        doorway.newScene = "Cottage";
-        doorway.exitPoint = "CottageEntrance";
+        ChangeLevel(door, "Cottage", "CottageEntrance");
         door.SetActive(false);
+        Make("ExitFromCottage", 0, -3);
         var hub = Make("MainHub", 0, 0).AddComponent<MainHubController>();
         hub.door = door;
         hub.clock = clock;
         Make("DebugButtons", 0, 0).AddComponent<DebugButtons>();
+        ChangeLevel(Floor("ToForest", 10, 0), "Forest", "ForestEntrance");
+        Make("ExitFromForest", 9, 0);
+        ChangeLevel(Floor("ToLake", 0, 10), "Lake", "LakeEntrance");
+        Make("ExitFromLake", 0, 9);
+        ChangeLevel(Floor("ToChestArea", -10, 0), "ChestArea", "ChestAreaEntrance");
+        Make("ExitFromChestArea", -9, 0);
+    }
+
+    private static void Forest()
+    {
+        Walkable();
+        Make("ForestEntrance", 0, 0);
+        var forest = Make("ForestLocation", 0, 0).AddComponent<ForestLocationController>();
+        forest.lights = new List<Light>();
+        var sides = new[] { ("North", 0, 2), ("East", 2, 0), ("South", 0, -2), ("West", -2, 0) };
+        for (var exitNumber = 0; exitNumber < sides.Length; exitNumber++)
+        {
+            var (side, x, y) = sides[exitNumber];
+            Floor(side + "Exit", x, y).AddComponent<ForestExit>().exitNumber = exitNumber;
+            forest.lights.Add(Make(side + "Light", x * 1.5f, y * 1.5f).AddComponent<Light>());
+        }
+
+        ChangeLevel(Floor("ToMainScene", 1, 1), "MainScene", "ExitFromForest");
+    }
+
+    private static void ForestFinished()
+    {
+        Walkable();
+        Make("ExitFromForest", 0, 0);
+        Button("ForestChest", 0, 3).AddComponent<ForestChestActivator>();
+        ChangeLevel(Floor("ToMainScene", 0, -2), "MainScene", "ExitFromForest");
+    }
+
+    private static void Lake()
+    {
+        Walkable();
+        Make("LakeEntrance", 0, 0);
+        var lake = Make("LakeLocation", 0, 0).AddComponent<LakeLocationController>();
+        lake.invisibleBridge = Make("Bridge", 0, 3);
+        lake.invisibleBridge.AddComponent<Renderer>();
+        lake.bridgeCollisions = Block("BridgeCollisions", 0, 3, 1, 3);
+        Block("WaterWest", -50.5f, 3, 100, 3);
+        Block("WaterEast", 50.5f, 3, 100, 3);
+        Button("LakeChest", 0, 7).AddComponent<LakeChestActivator>();
+        ChangeLevel(Floor("ToMainScene", 0, -2), "MainScene", "ExitFromLake");
+    }
+
+    private static void ChestArea()
+    {
+        Walkable();
+        Make("ChestAreaEntrance", 0, 0);
+        var area = Make("ChestLocation", 0, 0).AddComponent<ChestLocationController>();
+        area.chest = Button("ChestActivator", 0, 4);
+        area.chest.AddComponent<ChestAreaActivator>();
+        area.chestEndLocation = Make("ChestEndLocation", 6, 4).transform;
+        Floor("FirstPressurePlate", -3, 0).AddComponent<ChestAreaActivator>();
+        Floor("SecondPressurePlate", 3, 0).AddComponent<ChestAreaActivator>();
+        ChangeLevel(Floor("ToMainScene", 0, -2), "MainScene", "ExitFromChestArea");
+    }
+
+    private static void Cottage()
+    {
+        Walkable();
+        Make("CottageEntrance", 0, 0);
+        Button("Telephone", 0, 3).AddComponent<CottageTelephoneActivator>();
+        ChangeLevel(Floor("ToMainScene", 0, -2), "MainScene", "ExitFromCottage");
     }
 
     private static void Walkable()
@@ -103,10 +178,26 @@ public static class Scenes
         return button;
     }
 
-    private static void Block(string name, float x, float y, float width, float height)
+    private static GameObject Floor(string name, float x, float y)
+    {
+        var floor = Make(name, x, y);
+        floor.AddComponent<ActivatorFloor>();
+        floor.AddComponent<BoxCollider2D>();
+        return floor;
+    }
+
+    private static void ChangeLevel(GameObject exit, string scene, string exitPoint)
+    {
+        var level = exit.AddComponent<ChangeLevelActivator>();
+        level.newScene = scene;
+        level.exitPoint = exitPoint;
+    }
+
+    private static GameObject Block(string name, float x, float y, float width, float height)
     {
         var tile = Make(name, x, y).AddComponent<BlockingTile>();
         tile.obstacleCollider = tile.gameObject.AddComponent<BoxCollider2D>();
         tile.obstacleCollider.size = new Vector3(width, height, 0);
+        return tile.gameObject;
     }
 }

@@ -142,12 +142,14 @@ public class MainSceneTests
     [Fact]
     public void EditorGizmosDrawWithTheSceneWiring()
     {
-        Play.NewGame();
-        Play.Run("wait 0.02");
-        foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
+        foreach (var scene in new[] { "MainScene", "Forest", "ForestFinished", "Lake", "ChestArea", "Cottage" })
         {
-            behaviour.GetType().GetMethod("OnDrawGizmos", BindingFlags.Instance | BindingFlags.NonPublic)
-                ?.Invoke(behaviour, null);
+            Play.Load(scene);
+            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
+            {
+                behaviour.GetType().GetMethod("OnDrawGizmos", BindingFlags.Instance | BindingFlags.NonPublic)
+                    ?.Invoke(behaviour, null);
+            }
         }
     }
 

@@ -1,6 +1,7 @@
 using GTime;
 using Logic.Activators;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class Play
 {
@@ -10,6 +11,13 @@ public static class Play
         Game.Start();
         Game.Run("click NewGame");
         Object.FindObjectOfType<GameTimeController>().SetGameTime(GameTime.From(0, 0));
+    }
+
+    public static void Load(string scene)
+    {
+        NewGame();
+        SceneManager.LoadSceneAsync(scene);
+        Game.Run("wait 0.02");
     }
 
     public static string Run(params string[] commands)

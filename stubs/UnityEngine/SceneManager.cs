@@ -41,11 +41,7 @@ namespace UnityEngine.SceneManagement
         {
             Time.deltaTime = deltaTime;
             Time.fixedTime += deltaTime;
-            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
-            {
-                behaviour.Begin();
-            }
-
+            StartBehaviours();
             foreach (var method in new[] { "FixedUpdate", "Update" })
             {
                 foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
@@ -78,6 +74,16 @@ namespace UnityEngine.SceneManagement
                 {
                     behaviour.Enable();
                 }
+            }
+
+            StartBehaviours();
+        }
+
+        private static void StartBehaviours()
+        {
+            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
+            {
+                behaviour.Begin();
             }
         }
     }
