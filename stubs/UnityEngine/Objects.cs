@@ -41,7 +41,7 @@ namespace UnityEngine
 
         internal readonly List<Component> Components = new List<Component>();
 
-        internal bool Kept;
+        internal bool Kept { get; set; }
 
         private bool _activeSelf = true;
 

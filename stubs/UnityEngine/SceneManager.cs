@@ -28,12 +28,6 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadSceneAsync(string sceneName)
         {
-            if (!Builders.ContainsKey(sceneName))
-            {
-                Debug.Log($"Scene '{sceneName}' couldn't be loaded because it is not registered");
-                return;
-            }
-
             _pending = sceneName;
         }
 
