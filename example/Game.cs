@@ -55,7 +55,7 @@ public static class Game
         {
             SceneManager.RunFrame(FrameLength);
         }
-        else if (command.Trim() == "look")
+        else if (words[0] == "look" && argument == null)
         {
             return Look() + Status();
         }

@@ -43,8 +43,6 @@ namespace UnityEngine
 
         internal bool Kept { get; set; }
 
-        private bool _activeSelf = true;
-
         public GameObject(string name)
         {
             this.name = name;
@@ -56,9 +54,9 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public bool activeSelf => _activeSelf;
+        public bool activeSelf { get; private set; } = true;
 
-        public bool activeInHierarchy => _activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public static GameObject Find(string name)
         {
@@ -80,7 +78,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             var wasActive = activeInHierarchy;
-            _activeSelf = value;
+            activeSelf = value;
             if (wasActive || !activeInHierarchy || SceneManager.Building)
             {
                 return;
