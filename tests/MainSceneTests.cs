@@ -56,6 +56,9 @@ public class MainSceneTests
         Play.NewGame();
         Assert.EndsWith("\"Four letters are hidden here. Time shows the way.\"", Play.Run("w", "w", "space", "wait 4.5"));
         Assert.EndsWith("letters ----", Play.Run("wait 0.5"));
+
+        Play.Run("space", "wait 4");
+        Assert.EndsWith("the way.\"", Play.Run("space", "wait 4.5"));
     }
 
     [Fact]

@@ -47,6 +47,7 @@ public class TextDisplayController : MonoBehaviour
     public void DisplayText(string textToDisplay)
     {
         displaysText = true;
+        currentTimeToNextMove = 0f;
         text.text = textToDisplay;
         text.gameObject.SetActive(true);
     }
