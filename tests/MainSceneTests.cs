@@ -66,10 +66,10 @@ public class MainSceneTests
     {
         Play.NewGame();
         Play.Run("wait 20");
-        Assert.InRange(Play.Now.Millis, 95, 100);
+        Assert.InRange(Play.Now.TotalMinutes, 95, 100);
         Assert.Equal(Play.Now.ToString(), GameObject.Find("GameClock").GetComponent<Text>().text);
         var rotation = GameObject.Find("Sun").transform.rotation.eulerAngles;
-        Assert.Equal(Play.Now.Millis / 1440f * 360 - 180, rotation.x, 3);
+        Assert.Equal(Play.Now.TotalMinutes / 1440f * 360 - 180, rotation.x, 3);
     }
 
     [Fact]
@@ -126,7 +126,7 @@ public class MainSceneTests
         var target = Random.Range(0, 1440);
         Random.InitState(7);
         Play.Run("click FastForwardClick", "wait 3");
-        Assert.InRange(MinutesSince(GameTime.FromMillis(target).ToString()), 0, 3);
+        Assert.InRange(MinutesSince(GameTime.FromTotalMinutes(target).ToString()), 0, 3);
     }
 
     [Fact]
@@ -159,6 +159,6 @@ public class MainSceneTests
     private static int MinutesSince(string time)
     {
         var minutes = int.Parse(time.Substring(0, 2)) * 60 + int.Parse(time.Substring(3));
-        return (Play.Now.Millis - minutes + 1440) % 1440;
+        return (Play.Now.TotalMinutes - minutes + 1440) % 1440;
     }
 }

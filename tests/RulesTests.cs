@@ -21,14 +21,14 @@ public class RulesTests
     {
         var time = GameTime.From(8, 30);
         Assert.Equal(GameTime.TimeNotChanged, time.AddTime(0));
-        Assert.Equal(GameTime.TimeNotChanged, time.RemoveTime(GameTime.TicksInTime));
+        Assert.Equal(GameTime.TimeNotChanged, time.RemoveTime(GameTime.MinutesInDay));
         Assert.Equal("08:30", time.ToString());
     }
 
     [Fact]
-    public void FromMillisSplitsMinutesIntoHoursAndMinutes()
+    public void FromTotalMinutesSplitsMinutesIntoHoursAndMinutes()
     {
-        var time = GameTime.FromMillis(13 * 60 + 7);
+        var time = GameTime.FromTotalMinutes(13 * 60 + 7);
         Assert.Equal(13, time.hour);
         Assert.Equal(7, time.minute);
         Assert.Equal("23:59", GameTime.MaxTime().ToString());

@@ -10,7 +10,7 @@ namespace GTime
 
         public const int HoursPerDay = 24;
 
-        public const int TicksInTime = MinutesInHour * HoursPerDay;
+        public const int MinutesInDay = MinutesInHour * HoursPerDay;
 
         public const int TimeNotChanged = 0;
 
@@ -20,14 +20,14 @@ namespace GTime
 
         public int minute;
 
-        public int Millis => ToMillisTimestamp(this);
+        public int TotalMinutes => ToTotalMinutes(this);
 
         public override string ToString()
         {
             return string.Format("{0:D2}:{1:D2}", hour, minute);
         }
 
-        public static int ToMillisTimestamp(GameTime time)
+        public static int ToTotalMinutes(GameTime time)
         {
             return time.hour * MinutesInHour + time.minute;
         }
@@ -41,10 +41,10 @@ namespace GTime
             };
         }
 
-        public static GameTime FromMillis(int millis)
+        public static GameTime FromTotalMinutes(int totalMinutes)
         {
-            var hours = millis / MinutesInHour;
-            var minutes = millis - hours * MinutesInHour;
+            var hours = totalMinutes / MinutesInHour;
+            var minutes = totalMinutes - hours * MinutesInHour;
             return new GameTime
             {
                 hour = hours,
@@ -54,7 +54,7 @@ namespace GTime
 
         public static GameTime RandomTime()
         {
-            return FromMillis(UnityEngine.Random.Range(0, TicksInTime));
+            return FromTotalMinutes(UnityEngine.Random.Range(0, MinutesInDay));
         }
 
         public static GameTime FromGameTime(GameTime gameTime)
@@ -68,12 +68,12 @@ namespace GTime
 
         public static GameTime MinTime()
         {
-            return FromMillis(0);
+            return FromTotalMinutes(0);
         }
 
         public static GameTime MaxTime()
         {
-            return FromMillis(TicksInTime - 1);
+            return FromTotalMinutes(MinutesInDay - 1);
         }
 
         public void ChangeTime(GameTime newTime)
@@ -84,28 +84,28 @@ namespace GTime
 
         public int AddTime(int minutes)
         {
-            var change = minutes % TicksInTime;
+            var change = minutes % MinutesInDay;
             if (change <= 0)
             {
                 return TimeNotChanged;
             }
 
-            var addedTimeStamp = (Millis + change) % TicksInTime;
-            ChangeTime(FromMillis(addedTimeStamp));
+            var addedTimeStamp = (TotalMinutes + change) % MinutesInDay;
+            ChangeTime(FromTotalMinutes(addedTimeStamp));
             return TimeChanged;
         }
 
         public int RemoveTime(int minutes)
         {
-            var change = (minutes % TicksInTime);
+            var change = (minutes % MinutesInDay);
             if (change <= 0)
             {
                 return TimeNotChanged;
             }
 
-            var removedTimeStamp = Millis - change;
-            removedTimeStamp = removedTimeStamp < 0 ? TicksInTime + removedTimeStamp : removedTimeStamp;
-            ChangeTime(FromMillis(removedTimeStamp));
+            var removedTimeStamp = TotalMinutes - change;
+            removedTimeStamp = removedTimeStamp < 0 ? MinutesInDay + removedTimeStamp : removedTimeStamp;
+            ChangeTime(FromTotalMinutes(removedTimeStamp));
             return TimeChanged;
         }
     }

@@ -42,7 +42,7 @@ namespace GTime
                     isPaused = GameState.timeFreezed;
                     _soundController?.StopSoundtrack();
                     
-                    FastForwardTo(GameTime.FromMillis(0));
+                    FastForwardTo(GameTime.FromTotalMinutes(0));
 
                     break;
                 }
@@ -69,7 +69,7 @@ namespace GTime
         {
             var timeChanged = runsInReverse ? CurrentGameTime.RemoveTime(minutesPerTick) : CurrentGameTime.AddTime(minutesPerTick);
 
-            if (_fastForwardTo != null && Math.Abs(CurrentGameTime.Millis - _fastForwardTo.Millis) <= 10)
+            if (_fastForwardTo != null && Math.Abs(CurrentGameTime.TotalMinutes - _fastForwardTo.TotalMinutes) <= 10)
             {
                 CurrentGameTime.ChangeTime(_fastForwardTo);
                 DisableFastForward();

@@ -7,22 +7,22 @@ namespace GTime
     {
         public static bool GreaterThan(this GameTime now, GameTime other)
         {
-            return now.Millis > other.Millis;
+            return now.TotalMinutes > other.TotalMinutes;
         }
     
         public static bool GreaterOrEqualsThan(this GameTime now, GameTime other)
         {
-            return now.Millis >= other.Millis;
+            return now.TotalMinutes >= other.TotalMinutes;
         }
     
         public static bool LowerThan(this GameTime now, GameTime other)
         {
-            return now.Millis < other.Millis;
+            return now.TotalMinutes < other.TotalMinutes;
         }
     
         public static bool LowerOrEqualsThan(this GameTime now, GameTime other)
         {
-            return now.Millis <= other.Millis;
+            return now.TotalMinutes <= other.TotalMinutes;
         }
     
         public static bool InRange(this GameTime now, GameTimeRange range)

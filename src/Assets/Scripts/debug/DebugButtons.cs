@@ -20,7 +20,7 @@ namespace DebugUtils
         public void FastForwardClick()
         {
             var minutesTo = Random.Range(0, 1440);
-            _timeController.FastForwardTo(GameTime.FromMillis(minutesTo));
+            _timeController.FastForwardTo(GameTime.FromTotalMinutes(minutesTo));
         }
 
         public void GiveAll()
