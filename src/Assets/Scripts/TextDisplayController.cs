@@ -14,8 +14,8 @@ public class TextDisplayController : MonoBehaviour
 
     private bool displaysText = false;
     
-    private float currentTimeToNextMove;
-    private readonly float tickTimer = 5f;
+    private float currentDisplayTime;
+    private readonly float displayDuration = 5f;
 
     private void Update()
     {
@@ -25,13 +25,13 @@ public class TextDisplayController : MonoBehaviour
             return;
         }
         
-        currentTimeToNextMove += Time.deltaTime;
-        if (currentTimeToNextMove < tickTimer)
+        currentDisplayTime += Time.deltaTime;
+        if (currentDisplayTime < displayDuration)
         {
             return;
         }
 
-        currentTimeToNextMove = 0f;
+        currentDisplayTime = 0f;
         displaysText = false;
         text.gameObject.SetActive(false);
     }
@@ -47,7 +47,7 @@ public class TextDisplayController : MonoBehaviour
     public void DisplayText(string textToDisplay)
     {
         displaysText = true;
-        currentTimeToNextMove = 0f;
+        currentDisplayTime = 0f;
         text.text = textToDisplay;
         text.gameObject.SetActive(true);
     }
