@@ -40,7 +40,7 @@ namespace Logic.Activators.Lake
                 return 0f;
             }
 
-            return Mathf.Abs((float) System.Math.Sin((((newtime.TotalMinutes - 9*60) / 2) * System.Math.PI) / 180));
+            return Mathf.Abs((float) System.Math.Sin((((newtime.TotalMinutes - 9 * GameTime.MinutesInHour) / 2) * System.Math.PI) / 180));
         }
     }
 }

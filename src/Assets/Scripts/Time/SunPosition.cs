@@ -32,9 +32,9 @@ namespace GTime
 
         private void UpdateSunPositionOnTheSky(GameTime newTime)
         {
-            var minutesSinceMidnight = newTime.hour * 60 + newTime.minute;
+            var minutesSinceMidnight = newTime.hour * GameTime.MinutesInHour + newTime.minute;
 
-            _tf.rotation = Quaternion.Euler((minutesSinceMidnight / 1440f) * 360 - 180, 0 , 0);
+            _tf.rotation = Quaternion.Euler((minutesSinceMidnight / (float) GameTime.MinutesInDay) * 360 - 180, 0 , 0);
         
             sunObject.transform.LookAt(_startPosition);
         }

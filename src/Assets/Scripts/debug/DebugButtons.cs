@@ -19,7 +19,7 @@ namespace DebugUtils
 
         public void FastForwardClick()
         {
-            var minutesTo = Random.Range(0, 1440);
+            var minutesTo = Random.Range(0, GameTime.MinutesInDay);
             _timeController.FastForwardTo(GameTime.FromTotalMinutes(minutesTo));
         }
 
