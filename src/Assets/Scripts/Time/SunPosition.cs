@@ -32,7 +32,7 @@ namespace GTime
 
         private void UpdateSunPositionOnTheSky(GameTime newTime)
         {
-            var minutesSinceMidnight = newTime.hour * GameTime.MinutesInHour + newTime.minute;
+            var minutesSinceMidnight = newTime.TotalMinutes;
 
             _tf.rotation = Quaternion.Euler((minutesSinceMidnight / (float) GameTime.MinutesInDay) * 360 - 180, 0 , 0);
         
